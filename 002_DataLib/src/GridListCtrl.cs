@@ -203,6 +203,9 @@ namespace DataLib
 			// Lets AddItem create rows holding only a key, and lets ClearItem store DBNull.
 			dataColumn.AllowDBNull = true;
 			dataTable.Columns.Add(dataColumn);
+			// Mono's grid adds no column for a column added to its bound table, so rebind it.
+			m_DataGridView.DataSource = null;
+			m_DataGridView.DataSource = dataTable;
 
 			return dataTable.Columns.Count - 1; // return the index of the new column
 		}

@@ -93,7 +93,10 @@ namespace DataLib
             {
                 if (0 <= dbNullIndex)
                 {
+                    // Mono unchecks an entry whose item is replaced, so its check is put back.
+                    bool isChecked = listBox.GetItemChecked(dbNullIndex);
                     listBox.Items[dbNullIndex] = DBNull.Value;
+                    listBox.SetItemChecked(dbNullIndex, isChecked);
                 }
 
                 return listBox.CheckedItems;
@@ -391,8 +394,8 @@ namespace DataLib
                 new ToolStripMenuItem(ResourceManager.GetString(headings[(int)ItemID.SortZA]),  (System.Drawing.Bitmap)ResourceManager.GetObject("SortZ-A.bmp")),
                 new ToolStripSeparator(),
 
-                new ToolStripMenuItem(ResourceManager.GetString(headings[(int)ItemID.ClearFilter]), (System.Drawing.Bitmap)ResourceManager.GetObject("ClearFilter.bmp")),
-                new ToolStripMenuItem(ResourceManager.GetString(headings[(int)ItemID.Filter]),      (System.Drawing.Bitmap)ResourceManager.GetObject("Filter.bmp")),
+                new ToolStripMenuItem(ResourceManager.GetString(headings[(int)ItemID.ClearFilter - 1]), (System.Drawing.Bitmap)ResourceManager.GetObject("ClearFilter.bmp")),
+                new ToolStripMenuItem(ResourceManager.GetString(headings[(int)ItemID.Filter - 1]),      (System.Drawing.Bitmap)ResourceManager.GetObject("Filter.bmp")),
 
                 new ToolStripSeparator(),
 
