@@ -33,6 +33,13 @@ static class Ui
             .Invoke(strip, new object[] { new ToolStripItemClickedEventArgs(strip.Items[item]) });
     }
 
+    /// <summary>A key pressed in a grid: under Xvfb without a window manager no window has the keyboard.</summary>
+    public static void PressKey(System.Windows.Forms.DataGridView grid, Keys key)
+    {
+        typeof(System.Windows.Forms.DataGridView).GetMethod("ProcessDataGridViewKey", BindingFlags.NonPublic | BindingFlags.Instance)
+            .Invoke(grid, new object[] { new KeyEventArgs(key) });
+    }
+
     /// <summary>Answers the next modal dialog of type T once it shows.</summary>
     public static void Answer<T>(Action<T> answer, Func<T, bool> which = null) where T : Form
     {

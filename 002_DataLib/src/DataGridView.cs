@@ -53,6 +53,18 @@ namespace DataLib
 
 		#region Methods (overriding DataGridView methods)
 
+		/// <summary>
+		/// Mono binds the table again when the handle is made, sizing columns as the Table setter says, so
+		/// sizing waits here too.
+		/// </summary>
+		protected override void OnHandleCreated(EventArgs e)
+		{
+			DataGridViewAutoSizeColumnsMode autoSizeMode = AutoSizeColumnsMode;
+			AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
+			base.OnHandleCreated(e);
+			AutoSizeColumnsMode = autoSizeMode;
+		}
+
 		protected override void OnCellPainting(System.Windows.Forms.DataGridViewCellPaintingEventArgs e)
 		{
 			// Draw the column header images. 
@@ -439,7 +451,12 @@ namespace DataLib
 					}
 				}
 
+				// Mono sizes columns to all cells before their cells are bound, and fails, so sizing waits
+				// (see OnHandleCreated).
+				DataGridViewAutoSizeColumnsMode autoSizeMode = AutoSizeColumnsMode;
+				AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
 				base.DataSource = value;
+				AutoSizeColumnsMode = autoSizeMode;
 				// Eliminate all filters.
 				Filters.Clear();
 				// Any table change drops all filters. Filters is sized to the grid's columns.
