@@ -20,13 +20,11 @@ internal struct CDataExchange { }
 internal struct CStringArray { }
 [StructLayout(LayoutKind.Sequential, Size = 64)]
 internal struct CWnd { }
-[StructLayout(LayoutKind.Sequential, Size = 168)]
 internal struct CDialog { }
 internal unsafe struct CWinApp { public sbyte* m_pszHelpFilePath; }
 internal struct AFX_MODULE_STATE { }
-internal unsafe struct AFX_MSGMAP { public AFX_MSGMAP* pBaseMap; public AFX_MSGMAP_ENTRY* lpEntries; }
+internal unsafe struct AFX_MSGMAP { public AFX_MSGMAP_ENTRY* lpEntries; }
 internal unsafe struct AFX_MSGMAP_ENTRY { public uint nMessage; public void* pfn; }
-[StructLayout(LayoutKind.Sequential, Size = 16)]
 internal struct CControlCreationInfo { }
 [StructLayout(LayoutKind.Sequential, Size = 16)]
 internal struct CControlCreationInfoEx { }

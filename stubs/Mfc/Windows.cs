@@ -76,7 +76,7 @@ internal partial class Module1
         control.Bounds = new Rectangle(p3->x, p3->y, p4->cx, p4->cy);
         parent.Controls.Add(control);
         controlIds[control] = (int)p6;
-        byte* site = (byte*)@new(244u);
+        byte* site = (byte*)@new((uint)sizeof(CWinFormsControlSite));
         *(int*)(site + 240) = GCHandle.ToIntPtr(GCHandle.Alloc(new CWinFormsEventsHelper { m_pControl = control })).ToInt32();
         *(HWND__**)((byte*)p0 + 32L) = Hwnd(control);
         *(CWinFormsControlSite**)((byte*)p0 + 108L) = (CWinFormsControlSite*)site;
@@ -139,13 +139,15 @@ internal partial class Module1
         Form dialog = new Form();
         *(HWND__**)((byte*)p0 + 32L) = Hwnd(dialog);
         void** vtable = *(void***)p0;
-        dialog.HelpRequested += (sender, e) =>
+        dialog.KeyPreview = true;
+        dialog.KeyDown += (sender, e) =>
         {
+            if (e.KeyCode != Keys.F1)
+                return;
             AFX_MSGMAP* map = ((delegate*<CDialog*, AFX_MSGMAP*>)vtable[1])(p0);
-            for (; map != null && !e.Handled; map = map->pBaseMap)
-                for (AFX_MSGMAP_ENTRY* entry = map->lpEntries; entry->nMessage != 0; entry++)
-                    if (entry->nMessage == WM_HELP)
-                        e.Handled = ((delegate*<CDialog*, tagHELPINFO*, int>)entry->pfn)(p0, null) != 0;
+            for (AFX_MSGMAP_ENTRY* entry = map->lpEntries; entry->nMessage != 0; entry++)
+                if (entry->nMessage == WM_HELP)
+                    e.Handled = ((delegate*<CDialog*, tagHELPINFO*, int>)entry->pfn)(p0, null) != 0;
         };
         ((delegate*<CDialog*, void>)vtable[0])(p0);
         dialog.Show(p2 == null ? null : Window(*(HWND__**)((byte*)p2 + 32L))?.FindForm());
