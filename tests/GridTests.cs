@@ -95,7 +95,7 @@ public class GridTests
             grid.ClickHeader(1);
             Ui.Answer<FilterDialog>(d =>
             {
-                Ui.Answer<Form>(box => { prompt = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box); box.Close(); }, f => !(f is FilterDialog) && f != form);
+                Ui.Answer<Form>(box => { prompt = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box); box.Close(); }, f => f.GetType().Name == "MessageBoxForm");
                 d.Input1 = "x y";
                 d.AcceptButton.PerformClick();
                 Ui.Answer<FilterDialog>(again => again.CancelButton.PerformClick());

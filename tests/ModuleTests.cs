@@ -20,6 +20,14 @@ unsafe class MainWindow : Form, IWindowProc
         Show();
     }
 
+    // Mono leaves owned forms open when their owner goes.
+    protected override void Dispose(bool disposing)
+    {
+        foreach (var dialog in OwnedForms)
+            dialog.Dispose();
+        base.Dispose(disposing);
+    }
+
     public int WindowProc(uint message, uint wParam, int lParam)
     {
         Messages.Add(new[] { message, wParam, (uint)lParam });
