@@ -54,8 +54,7 @@ namespace DataLib
 		#region Methods (overriding DataGridView methods)
 
 		/// <summary>
-		/// Mono binds the table again when the handle is made, sizing columns as the Table setter says, so
-		/// sizing waits here too.
+		/// Mono binds the table again when the handle is made, so column sizing waits here as in the Table setter.
 		/// </summary>
 		protected override void OnHandleCreated(EventArgs e)
 		{

@@ -131,8 +131,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// CDialog::Create: shows the dialog as a Form owned by the parent's form, then calls the set-up at [0] of
-    /// its vtable. F1 goes to the WM_HELP handler in the message map that [1] returns.
+    /// CDialog::Create: makes the dialog's window (a Form), calls the set-up at [0] of its vtable, then shows it
+    /// owned by the parent's form. F1 goes to the WM_HELP handler in the message map that [1] returns.
     /// </summary>
     internal static unsafe partial int pi(CDialog* p0, sbyte* p1, CWnd* p2)
     {
