@@ -1868,7 +1868,7 @@ internal partial class Module1
 							// as in the main growth path.
 							end = (delegate*<void>*)((byte*)grown.ToPointer() + ((byte*)end - (byte*)begin));
 							begin = (delegate*<void>*)grown.ToPointer();
-							*__pexit_list_size += 4;
+							*__pexit_list_size += 2;
 						}
 					}
 					*end = func;
