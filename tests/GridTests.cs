@@ -1,7 +1,10 @@
 using System;
 using System.Data;
+using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using DataLib;
 using Xunit;
@@ -52,6 +55,50 @@ public class GridTests
             var list = List(Ui.OpenMenu());
             Assert.Equal(new[] { "(Select All)", "bolt", "washer", "nut" }, list.Items.Cast<object>().Select(o => o.ToString()));
             Assert.Equal(new[] { 1, 2 }, list.CheckedIndices.Cast<int>());
+        }
+    }
+
+    [Fact]
+    public void CheckedDecimalsFilterUnderACommaCulture()
+    {
+        var culture = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+        var table = new DataTable();
+        table.Columns.Add("Size", typeof(double));
+        foreach (var size in new[] { 2.5, 3.5, 1.5 })
+            table.Rows.Add(size);
+        var grid = new ClickableGrid { Dock = DockStyle.Fill };
+        var form = Ui.Show(grid);
+        try
+        {
+            grid.Table = table;
+            grid.ClickHeader(0);
+            var menu = Ui.OpenMenu();
+            List(menu).SetItemChecked(3, false);
+            PressOk(menu);
+            Assert.Equal("([Size]= 2.5  OR [Size]= 3.5 )", grid.Table.DefaultView.RowFilter);
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentCulture = culture;
+            form.Dispose();
+        }
+    }
+
+    [Fact]
+    public void HandBuiltColumnsListTheirOwnValuesInHeaderMenu()
+    {
+        var table = Parts();
+        table.Columns.Add("_ID", typeof(int)).SetOrdinal(0);
+        var grid = new ClickableGrid { Dock = DockStyle.Fill, AutoGenerateColumns = false };
+        using (Ui.Show(grid))
+        {
+            grid.Table = table;
+            grid.ClickHeader(0);
+            List(Ui.OpenMenu()).SetItemChecked(2, false);
+            PressOk(Ui.OpenMenu());
+            grid.ClickHeader(0);
+            Assert.Equal(new[] { "(Select All)", "bolt", "washer", "nut" }, List(Ui.OpenMenu()).Items.Cast<object>().Select(o => o.ToString()));
         }
     }
 
@@ -132,6 +179,24 @@ public class GridTests
             Assert.Equal("washer", grid.GetCurSel(0));
             Assert.Null(grid.GetCurSel(2));
         }
+        Assert.Null(new DataLib.DataGridView().GetCurSel(0));
+    }
+
+    [Fact]
+    public void GridWithRowHeadersPaintsReadsItsNewRowAndCanBeMadeEditable()
+    {
+        var grid = new DataLib.DataGridView { Dock = DockStyle.Fill };
+        using (Ui.Show(grid))
+        {
+            grid.Table = Parts();
+            grid.DrawToBitmap(new Bitmap(300, 200), new Rectangle(0, 0, 300, 200));
+            // The row for a new entry holds no values yet.
+            Assert.True(grid.SelectRow(3));
+            Assert.Null(grid.GetCurSel(0));
+            grid.ReadOnly = true;
+            grid.ReadOnly = false;
+            Assert.False(grid.ReadOnly);
+        }
     }
 
     [Fact]
@@ -154,6 +219,21 @@ public class GridTests
             Assert.Equal(0, menu.CheckedItemsCount);
             List(menu).SetItemChecked(0, true);
             Assert.Equal(4, menu.CheckedItemsCount);
+
+            // Opened once for each show; after a second show, unchecking a value leaves the others checked.
+            int opened = 0;
+            menu.Opened += (s, e) => opened++;
+            menu.Close();
+            menu.Show(0, 0);
+            Assert.Equal(1, opened);
+            List(menu).SetItemChecked(2, false);
+            Assert.Equal(new[] { 1, 3 }, List(menu).CheckedIndices.Cast<int>());
+        }
+        using (var menu = new HeaderMenuStrip(false))
+        {
+            menu.Opening += (s, e) => e.Cancel = true;
+            menu.Show(0, 0);
+            Assert.False(menu.Visible);
         }
     }
 }

@@ -67,7 +67,7 @@ namespace DataLib
 		protected override void OnCellPainting(System.Windows.Forms.DataGridViewCellPaintingEventArgs e)
 		{
 			// Draw the column header images. 
-			if ((e.RowIndex == -1) && Table != null)
+			if ((e.RowIndex == -1) && (e.ColumnIndex != -1) && Table != null)
 			{
 				// Paints every part but the content background, and the header image is drawn over
 				// it.
@@ -155,7 +155,7 @@ namespace DataLib
 			DataRow[] row = ( filterText == null ) ? Table.Select() : Table.Select( filterText ) ;
 			for ( int rowIndex = 0 ; rowIndex < row.Length ; rowIndex++ )
 			{
-				object o = row[ rowIndex ][ clickedCol ] ;
+				object o = row[ rowIndex ][ Columns[ clickedCol ].DataPropertyName ] ;
 				if ( o != null && ! map.Contains( o ) )
 				{
 					map.Add( o, null ) ;
@@ -205,8 +205,9 @@ namespace DataLib
 				Filters[ clickedCol ] = string.Empty ;
 				// Numeric columns do not quote values.
 				System.Collections.IList SelectedValues = stripMenu.CheckedItems ;
-				// Numeric values are not quoted, e.g. [Qty]= 5 . Text is quoted, with inner quotes
-				// doubled, e.g. [Name]='O''Brien'.
+				// Numeric values are not quoted and are written as the filter syntax reads them, e.g.
+				// [Size]= 2.5 in any culture. Text is quoted, with inner quotes doubled, e.g.
+				// [Name]='O''Brien'.
 				char mark = IsNumericColumn( clickedCol ) ? ' ' : '\'' ;
 				string sep = null ;
 				string sName = '[' + Columns[ clickedCol ].DataPropertyName + "]=" ;
@@ -220,7 +221,7 @@ namespace DataLib
 					if ( o == DBNull.Value )
 						Filters[ clickedCol ] += "([" + Columns[ clickedCol ].DataPropertyName + "] Is Null)" ;
 					else
-						Filters[ clickedCol ] += sName + mark + ( ( o == DBNull.Value ) ? "" : o.ToString().Replace( "'", "''" ) ) + mark ;
+						Filters[ clickedCol ] += sName + mark + ( ( o == DBNull.Value ) ? "" : Convert.ToString( o, mark == ' ' ? System.Globalization.CultureInfo.InvariantCulture : System.Globalization.CultureInfo.CurrentCulture ).Replace( "'", "''" ) ) + mark ;
                 }
 			}
 			// In selecting the row filter, ignore the column with pseudo-selection by the ListBox!
@@ -473,7 +474,7 @@ namespace DataLib
 			}
 			set
 			{
-				base.ReadOnly = true;
+				base.ReadOnly = value;
 				SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 				MultiSelect = false;
 				AutoGenerateColumns = true;
@@ -510,13 +511,13 @@ namespace DataLib
 			return true ;
 		}
 		/// <summary>
-		/// Returns null for a cell index out of range.
+		/// Returns null for a cell index out of range, when no row is current, or for a cell with no value.
 		/// </summary>
 		public string GetCurSel(int Cell)
 		{
-			if (Cell < 0 || CurrentRow.Cells.Count <= Cell)
+			if (CurrentRow == null || Cell < 0 || CurrentRow.Cells.Count <= Cell)
 				return null;
-			return this.CurrentRow.Cells[Cell].Value.ToString();
+			return this.CurrentRow.Cells[Cell].Value?.ToString();
 		}
 
 		/// <summary>

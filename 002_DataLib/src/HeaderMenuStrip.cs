@@ -261,16 +261,17 @@ namespace DataLib
             // Brings "Select All" in line with entries added while closed.
             TestIsAllChecked(0);
 
-            // Attached only on opening, so checks set by AddListBoxItem skip the "Select All"
-            // logic.
+            // Attached only while open (OnClosed detaches it), so checks set by AddListBoxItem skip
+            // the "Select All" logic.
             listBox.ItemCheck += ListBox_ItemCheck;
 
             // Now literally, everything is ready; Let's enjoy our Moment!!
-            base.OnOpened(e);
+            base.OnOpening(e);
         }
 
         protected override void OnClosed(ToolStripDropDownClosedEventArgs e)
         {
+            listBox.ItemCheck -= ListBox_ItemCheck;
             base.OnClosed(e);
         }
 
