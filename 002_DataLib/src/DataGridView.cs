@@ -82,6 +82,7 @@ namespace DataLib
 				bm.MakeTransparent(Color.Magenta);
 				// draw it into the cell bounds
 				e.Graphics.DrawImage(bm, e.CellBounds.Right - 17, (e.CellBounds.Top + e.CellBounds.Bottom) / 2 - 8);
+				bm.Dispose();
 				// Stops the base class painting over the custom header.
 				e.Handled = true;
 			}
@@ -340,7 +341,7 @@ namespace DataLib
 					{
 						if ( dlgFlt.ShowDialog( this ) == DialogResult.Cancel )
 							break ;
-						Filters[ col.Index ] = string.Format( fltFormat, dlgFlt.Input1, dlgFlt.Input2 ) ;
+						Filters[ col.Index ] = string.Format( fltFormat, dlgFlt.Input1.Replace( "'", "''" ), dlgFlt.Input2 ) ;
 						try
 						{
 							Table.DefaultView.RowFilter = BuildFilter( -1 ) ;
@@ -353,6 +354,7 @@ namespace DataLib
 						}
 						break ;
 					}
+					dlgFlt.Dispose() ;
 					break ;
 			}
 
@@ -455,6 +457,8 @@ namespace DataLib
 				// (see OnHandleCreated).
 				DataGridViewAutoSizeColumnsMode autoSizeMode = AutoSizeColumnsMode;
 				AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
+				if (Table != null)
+					Table.Columns.CollectionChanged -= new CollectionChangeEventHandler(DataTableColumns_CollectionChanged);
 				base.DataSource = value;
 				AutoSizeColumnsMode = autoSizeMode;
 				// Eliminate all filters.
